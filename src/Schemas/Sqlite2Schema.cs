@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text.RegularExpressions;
+
+namespace DaoLiteMappingTool.Schemas
+{
+    /// <summary>
+    /// Every failing public method stores its message in lastError and returns null instead of
+    /// throwing. Callers should check for null and then call GetLastError.
+    /// </summary>
+    [Serializable]
+    public class Sqlite2Schema : ISchema
+    {
+        Dictionary<string, string> tableStrInfos;
+
+        string filePath = "";
+        string lastError = "";
+
+        public Sqlite2Schema(string filePath)
+        {
+            this.filePath = filePath;
+        }
+
+        public string[] GetSequences()
+        {
+            // SQLite has no sequence objects, so the list is always empty.
+            return new string[] {  };
+        }
+
+        public string[] GetTables()
+        {
+            try
+            {
+                // The table list and each table's definition are read once and cached. Later
+                // calls, including GetTableInfo, see the cached state even if the file changes.
+                if (tableStrInfos == null)
+                {
+                    //获取tableStrInfos
+                    tableStrInfos = new Dictionary<string, string>();
+
+                    Finisar.SQLite.SQLiteConnection conn;
+                    string sql;
+                    Finisar.SQLite.SQLiteCommand cmd;
+                    Finisar.SQLite.SQLiteDataAdapter da;
+                    DataTable tmpTable;
+
+
+                    conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                    conn.Open();
+                    sql = "select * from sqlite_master where type='table'";
+                    cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
+                    da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                    tmpTable = new DataTable();
+                    da.Fill(tmpTable);
+                    foreach (DataRow row in tmpTable.Rows)
+                    {
+                        // Add throws on a repeated tbl_name. That sends the call to the catch
+                        // block, which returns null and leaves the half-filled cache in place.
+                        tableStrInfos.Add(row["tbl_name"].ToString(), row["sql"].ToString());
+                    }
+                    conn.Close();
+
+                }
+
+                List<string> tables = new List<string>();
+                foreach (KeyValuePair<string, string> e in tableStrInfos)
+                {
+                    tables.Add(e.Key);
+                }
+
+                return tables.ToArray();
+            }
+            catch (Exception e)
+            {
+                lastError = e.Message;
+                return null;
+            }
+        }
+
+        //解析数据库定义串，获得类型以及长度
+        void GetTypeLength(ref string type, ref string length)
+        {
+            string str = type.Trim();
+            int l = str.IndexOf('(');
+            // A type with no parenthesis, or one that starts with "(", keeps the type and length
+            // it came in with.
+            if (l <= 0)
+                return;
+            type = str.Substring(0, l);
+            // Drops the opening parenthesis and the last character, which is taken to be the
+            // closing one. For "varchar(50)" l is 7 and the length is Substring(8, 11 - 9), which
+            // gives "50".
+            length = str.Substring(l + 1, str.Length - (l + 2)); 
+        }
+
+        public DaoLiteMappingTool.DBConfigs.TableInfo GetTableInfo(string TableName)
+        {
+            try
+            {
+                // tableStrInfos is filled only by GetTables. It must run first, or this line
+                // throws and the method returns null.
+                if (!tableStrInfos.ContainsKey(TableName))
+                {
+                    throw new Exception("Unknow table " + TableName);
+                }
+
+                //正则表达式获取字段信息
+                string tableStr = tableStrInfos[TableName];
+                DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(TableName);
+
+                // Only column definitions written as "[name] type NULL|NOT NULL [PRIMARY KEY]" and
+                // separated by single spaces match. Any column written in another form does not
+                // appear in the result.
+                Regex rex = new Regex(@"\[(\w|-|_|\d)+\]( )+(((\w)+)|((\w)+\(\d+\)))( )+(NULL|NOT( )+NULL)(( )+PRIMARY KEY|)");
+                MatchCollection mc = rex.Matches(tableStr);
+                foreach (Match ma in mc)
+                {
+                    // Splitting on single spaces gives the bracketed name first and the type
+                    // second. A type such as "varchar(50)" stays in one piece because the pattern
+                    // allows no spaces inside it.
+                    string[] infos = ma.Value.Split(' ');
+                    //首先获取列的名称
+                    string fieldName = infos[0].Replace("[", "").Replace("]", "");
+                    string fieldType = infos[1];
+                    string fieldLen = "";
+                    GetTypeLength(ref fieldType, ref fieldLen);
+                    DaoLiteMappingTool.DBConfigs.FieldInfo fieldInfo = new DBConfigs.FieldInfo(fieldName, fieldType, fieldLen);
+
+                    // The match always starts with "[", so PRIMARY KEY can never be at position 0
+                    // and "> 0" is enough to detect it.
+                    if (ma.Value.IndexOf("PRIMARY KEY") > 0)
+                    {
+                        // Primary key columns go only into PrimaryKeys and never into Fields.
+                        tableInfo.PrimaryKeys[fieldName] = fieldInfo;
+                    }
+                    else
+                    {
+                        tableInfo.Fields[fieldName] = fieldInfo;
+                    }
+                }
+
+                return tableInfo;
+            }
+            catch (Exception e)
+            {
+                lastError = e.Message;
+                return null;
+            }
+        }
+
+        public string GetLastError()
+        {
+            return lastError;
+        }
+
+        public string GetCSharpType(DBConfigs.FieldInfo field)
+        {
+            // Lowercasing makes the match case-insensitive. Types not listed here, and types with
+            // a length still attached, fall through to "object".
+            string type = field.Type.ToLower();
+            switch (type)
+            {
+                case "integer":
+                    return "int";
+                case "float":
+                    return "double";
+                case "real":
+                    return "double";
+                case "numeric":
+                    return "decimal";
+                case "boolean":
+                    return "bool";
+                case "date":
+                case "time":
+                    return "DateTime";
+                case "varchar":
+                case "nvarchar":
+                case "text":
+                    return "string";
+
+                default:
+                    return "object";
+            }
+        }
+
+
+        #region ISchema 成员
+
+
+        public string[] GetViews()
+        {
+            try
+            {
+                Finisar.SQLite.SQLiteConnection conn;
+                string sql;
+                Finisar.SQLite.SQLiteCommand cmd;
+                Finisar.SQLite.SQLiteDataAdapter da;
+                DataTable tmpTable;
+
+
+                conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                conn.Open();
+                sql = "select * from sqlite_master where type='view'";
+                cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
+                da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                tmpTable = new DataTable();
+                da.Fill(tmpTable);
+                List<string> Views = new List<string>();
+                foreach (DataRow row in tmpTable.Rows)
+                {
+                    Views.Add(row["tbl_name"].ToString());
+                }
+                conn.Close();
+
+
+
+                return Views.ToArray();
+            }
+            catch (Exception e)
+            {
+                lastError = e.Message;
+                return null;
+            }
+        }
+
+        public DaoLiteMappingTool.DBConfigs.TableInfo GetViewInfo(string ViewName)
+        {
+            try
+            {
+                Finisar.SQLite.SQLiteConnection conn;
+                string sql;
+                Finisar.SQLite.SQLiteCommand cmd;
+                Finisar.SQLite.SQLiteDataAdapter da;
+                DataTable tmpTable;
+
+
+                conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                conn.Open();
+                // Doubling quotes keeps the view name a single quoted identifier. "limit 0, 0"
+                // returns no rows, so only the column schema is filled in.
+                sql = "select * from \"" + ViewName.Replace("\"", "\"\"") + "\" limit 0, 0";
+                cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
+                da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                tmpTable = new DataTable();
+                da.Fill(tmpTable);
+
+                DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(ViewName);
+                foreach (DataColumn e in tmpTable.Columns)
+                {
+                    string fieldName = e.ColumnName;
+                    string fieldType = "";
+                    // Column types come from the .NET types the adapter reports for the empty
+                    // result. Anything not listed here becomes "varchar".
+                    if (e.DataType == typeof(int))
+                        fieldType = "integer";
+                    else if (e.DataType == typeof(float))
+                        fieldType = "float";
+                    else if (e.DataType == typeof(decimal))
+                        fieldType = "numeric";
+                    else if (e.DataType == typeof(bool))
+                        fieldType = "boolean";
+                    else if (e.DataType == typeof(DateTime))
+                        fieldType = "datetime";
+                    else
+                        fieldType = "varchar";
+                    DaoLiteMappingTool.DBConfigs.FieldInfo fieldInfo = new DBConfigs.FieldInfo(fieldName, fieldType, "");
+                    tableInfo.Fields[fieldName] = fieldInfo;
+
+                }
+                conn.Close();
+                return tableInfo;
+                
+            }
+            catch (Exception e)
+            {
+                lastError = e.Message;
+                return null;
+            }
+        }
+
+        #endregion
+    }
+}
