@@ -9,6 +9,7 @@ cert=/usr/local/share/ca-certificates/daolite-smtp-localhost.crt
 key=/etc/ssl/private/daolite-smtp-localhost.key
 mkdir -p "$dir"
 if [ ! -f "$cert" ] || [ ! -f "$key" ]; then
+  mkdir -p "$(dirname "$cert")" "$(dirname "$key")"
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
     -addext subjectAltName=DNS:localhost -keyout "$key" -out "$cert" 2>/dev/null
   update-ca-certificates >/dev/null 2>&1
