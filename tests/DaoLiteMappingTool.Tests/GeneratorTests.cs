@@ -37,10 +37,7 @@ namespace DaoLiteMappingTool.Tests
         {
             using (Form1 form = new Form1())
             {
-                ComboBox types = Find<ComboBox>(form, "cbDbType");
-                types.SelectedItem = types.Items.Cast<DbTypeNode>().Single(n => n.DbType == EnumDBType.Sqlite3);
-                Find<TextBox>(form, "txtServer").Text = NewSqliteFile();
-                Click(form, "btnConnect_Click");
+                Connect(form, EnumDBType.Sqlite3, NewSqliteFile());
                 Configer configer = Prepare((Configer)Find<ListBox>(form, "lboxConnections").SelectedItem);
 
                 Find<TextBox>(form, "txtNameSpace").Text = "Shop.Mapping";

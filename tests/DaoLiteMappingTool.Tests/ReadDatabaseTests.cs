@@ -9,17 +9,6 @@ namespace DaoLiteMappingTool.Tests
 {
     public class ReadDatabaseTests
     {
-        static void Connect(Form1 form, EnumDBType type, string server, string database = "", string user = "", string password = "")
-        {
-            ComboBox types = Find<ComboBox>(form, "cbDbType");
-            types.SelectedItem = types.Items.Cast<DbTypeNode>().Single(n => n.DbType == type);
-            Find<TextBox>(form, "txtServer").Text = server;
-            Find<TextBox>(form, "txtDatabase").Text = database;
-            Find<TextBox>(form, "txtUser").Text = user;
-            Find<TextBox>(form, "txtPassword").Text = password;
-            Click(form, "btnConnect_Click");
-        }
-
         static string[] Names(ListBox list)
         {
             return list.Items.Cast<object>().Select(list.GetItemText).ToArray();

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySqlConnector;
@@ -24,6 +25,18 @@ namespace DaoLiteMappingTool.Tests
         {
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>Fills in Form1's connection fields and clicks Connect.</summary>
+        public static void Connect(Form1 form, EnumDBType type, string server, string database = "", string user = "", string password = "")
+        {
+            ComboBox types = Find<ComboBox>(form, "cbDbType");
+            types.SelectedItem = types.Items.Cast<DbTypeNode>().Single(n => n.DbType == type);
+            Find<TextBox>(form, "txtServer").Text = server;
+            Find<TextBox>(form, "txtDatabase").Text = database;
+            Find<TextBox>(form, "txtUser").Text = user;
+            Find<TextBox>(form, "txtPassword").Text = password;
+            Click(form, "btnConnect_Click");
         }
 
         /// <summary>
