@@ -89,13 +89,14 @@ namespace DaoLiteMappingTool
 
         #region emailSender
         /// <summary>
-        /// Host, sender and password come from embedded resources; port 587 is fixed here.
+        /// Host and sender come from embedded resources, the password from the appSettings of the
+        /// program's .config file, so it is not compiled into the program; port 587 is fixed here.
         /// </summary>
         private static EmailSender emailSender = new EmailSender(
                         Properties.Resources.EmailSenderHost,
                         Properties.Resources.EmailSenderFrom,
                         587,
-                        Properties.Resources.EmailSenderFrowPwd); 
+                        System.Configuration.ConfigurationManager.AppSettings["EmailSenderFrowPwd"]); 
         public static EmailSender EmailSender
         {
             get { return Program.emailSender; }

@@ -65,15 +65,6 @@ namespace DaoLiteMappingTool.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to daolite-smtp.
-        /// </summary>
-        internal static string EmailSenderFrowPwd {
-            get {
-                return ResourceManager.GetString("EmailSenderFrowPwd", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to localhost.
         /// </summary>
         internal static string EmailSenderHost {

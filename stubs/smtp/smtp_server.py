@@ -1,7 +1,8 @@
 # Stand-in for the SMTP server that receives the new-user e-mail notice (Program.sendEmailProcess).
 # It listens on localhost:587, asks for STARTTLS (TLS 1.0 is allowed, the newest that Mono's
-# SmtpClient speaks), accepts AUTH only for the sender and password in src/Properties/Resources.resx
-# and keeps every message in a Maildir. Run it with Debian's /usr/bin/python3 (python3-aiosmtpd).
+# SmtpClient speaks), accepts AUTH only for the sender in src/Properties/Resources.resx with the
+# password in src/App.config, and keeps every message in a Maildir. Run it with Debian's
+# /usr/bin/python3 (python3-aiosmtpd).
 # Usage: smtp_server.py CERT KEY MAILDIR
 import os
 import signal
@@ -14,10 +15,11 @@ from aiosmtpd.handlers import Mailbox
 from aiosmtpd.smtp import AuthResult, LoginPassword
 
 cert, key, maildir = sys.argv[1:4]
-resx = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "src", "Properties", "Resources.resx")
-strings = {d.get("name"): d.findtext("value") for d in ET.parse(resx).getroot().iter("data")}
+src = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "src")
+strings = {d.get("name"): d.findtext("value") for d in ET.parse(os.path.join(src, "Properties", "Resources.resx")).iter("data")}
+settings = {a.get("key"): a.get("value") for a in ET.parse(os.path.join(src, "App.config")).iter("add")}
 sender = strings["EmailSenderFrom"].encode()
-password = strings["EmailSenderFrowPwd"].encode()
+password = settings["EmailSenderFrowPwd"].encode()
 
 
 def authenticator(server, session, envelope, mechanism, auth_data):
