@@ -20,10 +20,9 @@ namespace DaoLiteMappingTool
 			addTables();
 			cbSequenceName.Items.AddRange(configer.Sequences);
 			//设置静态表生成键的Increment表信息（如果有指定的话）
-			if (configer.StaticIncrementTable != null)
+			// A stored increment table that is no longer among the loaded tables is not preselected.
+			if (configer.StaticIncrementTable != null && configer.TableInfos.ContainsKey(configer.StaticIncrementTable.IncTableName))
 			{
-				// Looks up by dictionary key, so this throws if the stored increment table name is
-				// no longer a key in TableInfos.
 				TableInfo ti = configer.TableInfos[configer.StaticIncrementTable.IncTableName];
 				cboxIncrementTable.SelectedItem = ti;
 				// Setting SelectedItem in code may not fill the column lists in time, so the
@@ -57,14 +56,17 @@ namespace DaoLiteMappingTool
 				{
 					cbGenType.SelectedIndex = 3;
 					IncGenernator ig = (IncGenernator)selItem.PK.IdGenerator;
-					// Unlike the block above, this searches by TableName, so a missing table gives
-					// null and the GetField calls below throw.
+					// Unlike the block above, this searches by TableName; a missing table gives null
+					// and leaves the increment table unselected.
 					cboxIncrementTable.SelectedItem = FindTableInfo(ig.IncTableName);
 					TableInfo ti = (TableInfo)cboxIncrementTable.SelectedItem;
 					cboxIncrementTable_SelectedIndexChanged(this, new EventArgs());
-					cboxTableColumn.SelectedItem = ti.GetField(ig.TableField);
-					cboxIncrementColumn.SelectedItem = ti.GetField(ig.IdField);
-					cboxValueColumn.SelectedItem = ti.GetField(ig.ValueField);
+					if (ti != null)
+					{
+						cboxTableColumn.SelectedItem = ti.GetField(ig.TableField);
+						cboxIncrementColumn.SelectedItem = ti.GetField(ig.IdField);
+						cboxValueColumn.SelectedItem = ti.GetField(ig.ValueField);
+					}
 				}
 			}
 			else

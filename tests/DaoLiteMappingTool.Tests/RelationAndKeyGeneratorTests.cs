@@ -98,5 +98,19 @@ namespace DaoLiteMappingTool.Tests
             }
             Assert.Equal("customers(None)", next.Display);
         }
+
+        [Fact]
+        public void KeyGeneratorFormOpensWhenTheIncrementTableIsNoLongerLoaded()
+        {
+            TableInfo orders = configer.TableInfos["orders"];
+            IncGenernator gone = new IncGenernator("gone", "table_name", "id", "value");
+            configer.StaticIncrementTable = gone;
+            orders.GetFirstPrimaryKey().IdGenerator = gone;
+            using (KeyGeneratorForm form = new KeyGeneratorForm(configer, new KeyGenDisplayItem(orders, orders.GetFirstPrimaryKey())))
+            {
+                Assert.Equal(3, Find<ComboBox>(form, "cbGenType").SelectedIndex);
+                Assert.Null(Find<ComboBox>(form, "cboxIncrementTable").SelectedItem);
+            }
+        }
     }
 }
