@@ -3,8 +3,8 @@ using System;
 namespace DaoLiteMappingTool.DBConfigs
 {
     /// <summary>
-    /// Column metadata. Length and Precision are kept as strings as the schema gives them, and
-    /// Precision is not set by the constructor.
+    /// Column metadata. Length, Precision and Scale are kept as strings as the schema gives them,
+    /// and Precision and Scale are not set by the constructor.
     /// </summary>
     [Serializable]
     public class FieldInfo
@@ -39,6 +39,14 @@ namespace DaoLiteMappingTool.DBConfigs
         {
             get { return precision; }
             set { precision = value; }
+        }
+
+        private string scale = "";
+
+        public string Scale
+        {
+            get { return scale; }
+            set { scale = value; }
         }
 
         public FieldInfo(string fieldName, string type, string length)

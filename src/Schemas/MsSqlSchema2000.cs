@@ -82,7 +82,7 @@ namespace DaoLiteMappingTool.Schemas
                     "c.length as max_length, " +
                     "( select count(*) from sysobjects pk where lower(pk.xtype)='pk' and pk.parent_obj = c.id and pk.name in " +
                     " " +
-                    " ( select name from sysindexes where name = pk.name and indid = c.colid ) " +
+                    " ( select i.name from sysindexes i inner join sysindexkeys k on k.id = i.id and k.indid = i.indid where i.id = c.id and k.colid = c.colid ) " +
                     " " +
                     " ) as is_primary, " +
                     "isnull(( " +
@@ -146,6 +146,7 @@ namespace DaoLiteMappingTool.Schemas
             switch (t)
             {
                 case "uniqueidentifier":
+                    return "Guid";
                 case "bigint":
                     return "long";
                 case "int":
@@ -172,13 +173,13 @@ namespace DaoLiteMappingTool.Schemas
                 case "smalldatetime":
                     return "DateTime";
                 case "decimal":
+                case "numeric":
                 case "money":
                 case "smallmoney":
                     return "decimal";
-                case "float":
-                    return "float";
                 case "real":
-                case "numeric":
+                    return "float";
+                case "float":
                     return "double";
                 default:
                     break;

@@ -115,8 +115,8 @@ namespace DaoLiteMappingTool.Schemas
             {
                 cn = this.GetCn();
 
-                // is_primary counts how often the column appears in indexes that back a key
-                // constraint; fkTable and fkTargetKey are empty strings when the column has no
+                // is_primary counts how often the column appears in indexes that back a primary
+                // key constraint; fkTable and fkTargetKey are empty strings when the column has no
                 // foreign key.
                 string sql = "select t.[name] as [tableName] "+
                                 ",c.[name] , tp.[name] as [typeName] , c.[max_length] " +
@@ -124,7 +124,7 @@ namespace DaoLiteMappingTool.Schemas
                                     ", is_primary = (select count(*) from sys.index_columns "+
                                     "where column_id = c.column_id and object_id = c.object_id "+
 		                                    "and index_id in (select index_id from sys.indexes where name in"+
-                                        "(select name from sys.key_constraints) and object_id = c.object_id ) )"+
+                                        "(select name from sys.key_constraints where type = 'PK') and object_id = c.object_id ) )"+
                                     ",  [fkTable] = isnull("+
 	                                "( select top 1 t.[name] as [target_table_name]  from sys.foreign_key_columns as fk left join sys.tables as t "+
 		                                "on fk.referenced_object_id = t.object_id "+
@@ -239,7 +239,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             if (type.Contains("numeric"))
             {
-                return "double";
+                return "decimal";
             }
             if (type.Contains("tinyint"))
             {
@@ -272,7 +272,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             if (type.Contains("float"))
             {
-                return "float";
+                return "double";
             }
             if (type.Contains("bit"))
             {
@@ -284,7 +284,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             if (type.Contains("char"))
             {
-                return "char";
+                return field.Length == "1" ? "char" : "string";
             }
             if (type.Contains("nvarchar"))
             {

@@ -105,7 +105,7 @@ namespace DaoLiteMappingTool.Schemas
                 // name the column. fkTable and fkKey give the referenced table and column. nvl
                 // with '' still yields NULL in Oracle, and DBNull.ToString() gives "", which the
                 // foreign-key test below relies on.
-                string sql = "select cols.column_name ,cols.data_type ,cols.data_length ,cols.DATA_PRECISION as dlength"
+                string sql = "select cols.column_name ,cols.data_type ,cols.data_length ,cols.DATA_PRECISION as dlength ,cols.DATA_SCALE as dscale"
                             + ",(select count(*) from user_cons_columns where constraint_name in (select constraint_name from user_constraints where constraint_type='P') and table_name=cols.table_name and column_name=cols.column_name) as is_primary "
                             + ",nvl((select table_name from user_cons_columns where constraint_name in ( select r_constraint_name from user_constraints where table_name = cols.table_name and constraint_type = 'R' and constraint_name in (  select constraint_name from user_cons_columns where column_name=cols.column_name)  )),'')as fkTable "
                             + ",nvl((select column_name from user_cons_columns where constraint_name in ( select r_constraint_name from user_constraints where table_name = cols.table_name and constraint_type = 'R' and constraint_name in (  select constraint_name from user_cons_columns where column_name=cols.column_name)  )),'')as fkKey"
@@ -127,9 +127,10 @@ namespace DaoLiteMappingTool.Schemas
                 {
                     //建立字段信息
                     field = new FieldInfo(dr["column_name"].ToString(), dr["data_type"].ToString(), dr["data_length"].ToString());
-                    // Holds DATA_PRECISION, which GetCSharpType reads for NUMBER columns. It is ""
-                    // when the column has none.
+                    // Hold DATA_PRECISION and DATA_SCALE, which GetCSharpType reads for NUMBER
+                    // columns. Each is "" when the column has none.
                     field.Precision = dr["dlength"].ToString();
+                    field.Scale = dr["dscale"].ToString();
                     //如果是主键,并放到主键集合中
                     if (Convert.ToInt32(dr["is_primary"]) == 1)
                         table.PrimaryKeys[dr["column_name"].ToString()] = field;
@@ -194,11 +195,11 @@ namespace DaoLiteMappingTool.Schemas
             if (SqlType.Contains("char"))
                 return "string";
 
-            // An empty or non-numeric length or precision counts as 0. Any nonzero precision gives
-            // double. Otherwise length decides: 22 gives int, 40 gives long.
+            // An empty or non-numeric length, precision or scale counts as 0. A nonzero scale
+            // gives double. Otherwise length decides: 22 gives int, 40 gives long.
             if (SqlType.Contains("number"))
             {
-                int length=0,precision=0;
+                int length=0,precision=0,scale=0;
                 try
                 {
                     length = Convert.ToInt32(field.Length);
@@ -211,7 +212,13 @@ namespace DaoLiteMappingTool.Schemas
                 }
                 catch { precision = 0; }
 
-                if (precision != 0) return "double";
+                try
+                {
+                    scale = Convert.ToInt32(field.Scale);
+                }
+                catch { scale = 0; }
+
+                if (scale != 0) return "double";
                 if (length <= 32) return "int";
 
                 return "long";
@@ -285,7 +292,7 @@ namespace DaoLiteMappingTool.Schemas
             {
                 // Views are read from user_tab_columns without key subqueries, so every column
                 // lands in Fields and nothing is added to PrimaryKeys or ForeignKeys.
-                string sql = "select cols.column_name ,cols.data_type ,cols.data_length ,cols.DATA_PRECISION as dlength"
+                string sql = "select cols.column_name ,cols.data_type ,cols.data_length ,cols.DATA_PRECISION as dlength ,cols.DATA_SCALE as dscale"
                     + " from user_tab_columns cols where lower(cols.table_name) = :viewName ";
 
                 OracleDataAdapter da = new OracleDataAdapter(sql, cn);
@@ -303,6 +310,7 @@ namespace DaoLiteMappingTool.Schemas
                     //建立字段信息
                     field = new FieldInfo(dr["column_name"].ToString(), dr["data_type"].ToString(), dr["data_length"].ToString());
                     field.Precision = dr["dlength"].ToString();
+                    field.Scale = dr["dscale"].ToString();
                     table.Fields[dr["column_name"].ToString()] = field;
                 }
                 return table;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DaoLiteMappingTool.DBConfigs;
 using DaoLiteMappingTool.Parse;
 using DaoLiteMappingTool.Properties;
+using DaoLiteMappingTool.Schemas;
 using Xunit;
 using static DaoLiteMappingTool.Tests.TestHelpers;
 
@@ -117,6 +118,31 @@ namespace DaoLiteMappingTool.Tests
                 File.Delete(file);
             Assert.False(new MappingGenerator(configer, Version.net2, (table, target) => false).Generate());
             Assert.Equal(new[] { "customers.cs" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+        }
+
+        static string CSharpType(Configer configer, string type, string length, string precision = "", string scale = "")
+        {
+            return configer.CreateSchema().GetCSharpType(new FieldInfo("c", type, length) { Precision = precision, Scale = scale });
+        }
+
+        [Fact]
+        public void SqlServerAndOracleTypesMapToCSharpTypesThatHoldTheirValues()
+        {
+            Configer mssql2000 = new MssqlConfiger("localhost", "shop", true, "", "", 2000);
+            Assert.Equal("Guid", CSharpType(mssql2000, "uniqueidentifier", "16"));
+            Assert.Equal("double", CSharpType(mssql2000, "float", "8"));
+            Assert.Equal("float", CSharpType(mssql2000, "real", "4"));
+            Assert.Equal("decimal", CSharpType(mssql2000, "numeric", "9"));
+
+            Configer mssql2005 = new MssqlConfiger("localhost", "shop", true, "", "", 2005);
+            Assert.Equal("double", CSharpType(mssql2005, "float", "8"));
+            Assert.Equal("decimal", CSharpType(mssql2005, "numeric", "9"));
+            Assert.Equal("string", CSharpType(mssql2005, "char", "10"));
+            Assert.Equal("char", CSharpType(mssql2005, "char", "1"));
+
+            Configer oracle = new OracleConfiger("localhost", "shop", "");
+            Assert.Equal("int", CSharpType(oracle, "NUMBER", "22", "10", "0"));
+            Assert.Equal("double", CSharpType(oracle, "NUMBER", "22", "10", "2"));
         }
     }
 }
