@@ -218,7 +218,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             if (t.Contains("char"))
             {
-                return "char";
+                return field.Length == "1" ? "char" : "string";
             }
             if (t.Contains("bool"))
             {

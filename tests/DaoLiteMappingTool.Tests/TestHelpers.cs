@@ -98,7 +98,7 @@ namespace DaoLiteMappingTool.Tests
         public static void NewMySqlDatabase()
         {
             string sql = "drop database if exists daolite_test; create database daolite_test; use daolite_test;" +
-                "create table customers (id int primary key auto_increment, name varchar(50)) engine=InnoDB;" +
+                "create table customers (id int primary key auto_increment, name varchar(50), code char(3), grade char(1)) engine=InnoDB;" +
                 "create table orders (id int primary key, customer_id int, total decimal(10,2), created datetime," +
                 " foreign key (customer_id) references customers(id)) engine=InnoDB;" +
                 "create view big_orders as select id, total from orders;";
