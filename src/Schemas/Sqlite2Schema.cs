@@ -30,6 +30,7 @@ namespace DaoLiteMappingTool.Schemas
 
         public string[] GetTables()
         {
+            Finisar.SQLite.SQLiteConnection conn = null;
             try
             {
                 // The table list and each table's definition are read once and cached. Later
@@ -39,7 +40,6 @@ namespace DaoLiteMappingTool.Schemas
                     //获取tableStrInfos
                     tableStrInfos = new Dictionary<string, string>();
 
-                    Finisar.SQLite.SQLiteConnection conn;
                     string sql;
                     Finisar.SQLite.SQLiteCommand cmd;
                     Finisar.SQLite.SQLiteDataAdapter da;
@@ -56,7 +56,7 @@ namespace DaoLiteMappingTool.Schemas
                     foreach (DataRow row in tmpTable.Rows)
                     {
                         // Add throws on a repeated tbl_name. That sends the call to the catch
-                        // block, which returns null and leaves the half-filled cache in place.
+                        // block, which drops the half-filled cache and returns null.
                         tableStrInfos.Add(row["tbl_name"].ToString(), row["sql"].ToString());
                     }
                     conn.Close();
@@ -73,6 +73,9 @@ namespace DaoLiteMappingTool.Schemas
             }
             catch (Exception e)
             {
+                // A failed read is not cached, so the next call reads the file again.
+                tableStrInfos = null;
+                if (conn != null) conn.Close();
                 lastError = e.Message;
                 return null;
             }
@@ -110,16 +113,16 @@ namespace DaoLiteMappingTool.Schemas
                 DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(TableName);
 
                 // Only column definitions written as "[name] type NULL|NOT NULL [PRIMARY KEY]" and
-                // separated by single spaces match. Any column written in another form does not
+                // separated by spaces match. Any column written in another form does not
                 // appear in the result.
                 Regex rex = new Regex(@"\[(\w|-|_|\d)+\]( )+(((\w)+)|((\w)+\(\d+\)))( )+(NULL|NOT( )+NULL)(( )+PRIMARY KEY|)");
                 MatchCollection mc = rex.Matches(tableStr);
                 foreach (Match ma in mc)
                 {
-                    // Splitting on single spaces gives the bracketed name first and the type
-                    // second. A type such as "varchar(50)" stays in one piece because the pattern
-                    // allows no spaces inside it.
-                    string[] infos = ma.Value.Split(' ');
+                    // Splitting on spaces, with empty entries dropped, gives the bracketed name first
+                    // and the type second. A type such as "varchar(50)" stays in one piece because
+                    // the pattern allows no spaces inside it.
+                    string[] infos = ma.Value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     //首先获取列的名称
                     string fieldName = infos[0].Replace("[", "").Replace("]", "");
                     string fieldType = infos[1];
@@ -173,6 +176,7 @@ namespace DaoLiteMappingTool.Schemas
                     return "bool";
                 case "date":
                 case "time":
+                case "datetime":
                     return "DateTime";
                 case "varchar":
                 case "nvarchar":
@@ -190,9 +194,9 @@ namespace DaoLiteMappingTool.Schemas
 
         public string[] GetViews()
         {
+            Finisar.SQLite.SQLiteConnection conn = null;
             try
             {
-                Finisar.SQLite.SQLiteConnection conn;
                 string sql;
                 Finisar.SQLite.SQLiteCommand cmd;
                 Finisar.SQLite.SQLiteDataAdapter da;
@@ -219,6 +223,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             catch (Exception e)
             {
+                if (conn != null) conn.Close();
                 lastError = e.Message;
                 return null;
             }
@@ -226,9 +231,9 @@ namespace DaoLiteMappingTool.Schemas
 
         public DaoLiteMappingTool.DBConfigs.TableInfo GetViewInfo(string ViewName)
         {
+            Finisar.SQLite.SQLiteConnection conn = null;
             try
             {
-                Finisar.SQLite.SQLiteConnection conn;
                 string sql;
                 Finisar.SQLite.SQLiteCommand cmd;
                 Finisar.SQLite.SQLiteDataAdapter da;
@@ -252,9 +257,9 @@ namespace DaoLiteMappingTool.Schemas
                     string fieldType = "";
                     // Column types come from the .NET types the adapter reports for the empty
                     // result. Anything not listed here becomes "varchar".
-                    if (e.DataType == typeof(int))
+                    if (e.DataType == typeof(int) || e.DataType == typeof(long))
                         fieldType = "integer";
-                    else if (e.DataType == typeof(float))
+                    else if (e.DataType == typeof(float) || e.DataType == typeof(double))
                         fieldType = "float";
                     else if (e.DataType == typeof(decimal))
                         fieldType = "numeric";
@@ -274,6 +279,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             catch (Exception e)
             {
+                if (conn != null) conn.Close();
                 lastError = e.Message;
                 return null;
             }

@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DaoLiteMappingTool.DBConfigs;
+using DaoLiteMappingTool.Schemas;
 using Xunit;
 using static DaoLiteMappingTool.Tests.TestHelpers;
 
@@ -57,7 +58,23 @@ namespace DaoLiteMappingTool.Tests
             Assert.Equal(new[] { "id" }, customers.PrimaryKeys.Keys);
             Assert.Equal("varchar", customers.Fields["name"].Type);
             Assert.Equal("50", customers.Fields["name"].Length);
-            Assert.Equal(new[] { "id", "total" }, configer.ViewsInfo["big_orders"].Fields.Keys);
+            TableInfo view = configer.ViewsInfo["big_orders"];
+            Assert.Equal(new[] { "id", "total", "created" }, view.Fields.Keys);
+            ISchema schema = configer.CreateSchema();
+            Assert.Equal("int", schema.GetCSharpType(view.Fields["id"]));
+            Assert.Equal("DateTime", schema.GetCSharpType(view.Fields["created"]));
+        }
+
+        [Fact]
+        public void Sqlite2ReadsTheFileAgainAfterAFailedRead()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "not a database");
+            ISchema schema = new Sqlite2Configer(file).CreateSchema();
+            Assert.Null(schema.GetTables());
+
+            File.Copy(NewSqliteFile(true), file, true);
+            Assert.Equal(new[] { "customers", "orders" }, schema.GetTables());
         }
 
         [Fact]
@@ -74,6 +91,9 @@ namespace DaoLiteMappingTool.Tests
             ForeignKeyInfo fk = Assert.Single(orders.ForeignKeys);
             Assert.Equal(("customer_id", "customers", "id"), (fk.FieldName, fk.TargetTable, fk.TargetFieldName));
             Assert.Equal(new[] { "id", "total" }, configer.ViewsInfo["big_orders"].Fields.Keys.OrderBy(k => k));
+            ISchema schema = configer.CreateSchema();
+            Assert.Equal("string", schema.GetCSharpType(configer.TableInfos["customers"].Fields["code"]));
+            Assert.Equal("char", schema.GetCSharpType(configer.TableInfos["customers"].Fields["grade"]));
         }
     }
 }

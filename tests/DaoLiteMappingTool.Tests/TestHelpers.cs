@@ -74,11 +74,11 @@ namespace DaoLiteMappingTool.Tests
             string path = Path.Combine(Path.GetTempPath(), "daolite-" + Guid.NewGuid().ToString("N") + ".db");
             string sql = sqlite2Style
                 ? "create table [customers] ([id] integer NOT NULL PRIMARY KEY, [name] varchar(50) NULL);" +
-                  "create table [orders] ([id] integer NOT NULL PRIMARY KEY, [customer_id] integer NULL, [total] numeric NULL);"
+                  "create table [orders] ([id] integer NOT NULL PRIMARY KEY, [customer_id] integer NULL, [total] numeric NULL, [created] datetime NULL);"
                 : "create table customers (id integer primary key, name varchar(50), born date);" +
                   "create table orders (id integer primary key, customer_id integer, parent_id integer, total numeric);" +
                   "create table counters (id integer primary key, table_name varchar(50), value integer);";
-            sql += "create view big_orders as select id, total from orders;";
+            sql += "create view big_orders as select id, total" + (sqlite2Style ? ", created" : "") + " from orders;";
             using (SQLiteConnection cn = new SQLiteConnection("Data Source=" + path))
             {
                 cn.Open();
