@@ -31,9 +31,9 @@ namespace DaoLiteMappingTool.Schemas
         /// </summary>
         public AccessSchema(string filePath, string password)
         {
+            OleDbConnection cn = null;
             try
             {
-                OleDbConnection cn = null;
                 OleDbConnectionStringBuilder cnBuilder = new OleDbConnectionStringBuilder();
                 cnBuilder.Provider = "Microsoft.Jet.OLEDB.4.0";
                 cnBuilder.DataSource = filePath;
@@ -59,6 +59,7 @@ namespace DaoLiteMappingTool.Schemas
             }
             catch (Exception ex)
             {
+                if (cn != null) cn.Close();
                 lastError = ex.Message;
             }
         }
@@ -107,7 +108,7 @@ namespace DaoLiteMappingTool.Schemas
         /// </summary>
         private bool IsPrimaryKey(string tableName, string columnName)
         {
-            dvIndex.RowFilter = "table_name='" + tableName + "' and index_name='PrimaryKey' and column_name='" + columnName + "'";
+            dvIndex.RowFilter = "table_name='" + tableName.Replace("'", "''") + "' and index_name='PrimaryKey' and column_name='" + columnName.Replace("'", "''") + "'";
             if (dvIndex.ToTable().Rows.Count >= 1)
             {
                 return true;
@@ -118,7 +119,7 @@ namespace DaoLiteMappingTool.Schemas
 
         private bool IsExistTable(string tableName)
         {
-            dvTables.RowFilter = "table_name='" + tableName + "'";
+            dvTables.RowFilter = "table_name='" + tableName.Replace("'", "''") + "'";
             if (dvTables.ToTable().Rows.Count >= 1)
             {
                 return true;
@@ -133,7 +134,7 @@ namespace DaoLiteMappingTool.Schemas
         /// </summary>
         private string GetTablePrimaryFirstKey(string TableName)
         {
-            dvIndex.RowFilter = "table_name='" + TableName + "' and index_name='PrimaryKey'";
+            dvIndex.RowFilter = "table_name='" + TableName.Replace("'", "''") + "' and index_name='PrimaryKey'";
             DataTable dt = dvIndex.ToTable();
 
             if (dt.Rows.Count != 1)
@@ -152,7 +153,7 @@ namespace DaoLiteMappingTool.Schemas
         private List<ForeignKeyInfo> GetForeignKey(TableInfo table)
         {
             string tableName = table.TableName;
-            dvIndex.RowFilter = "table_name = '" + tableName + "' and index_name like '%" + tableName + "'";
+            dvIndex.RowFilter = "table_name = '" + tableName.Replace("'", "''") + "' and index_name like '%" + tableName.Replace("'", "''") + "'";
 
             List<ForeignKeyInfo> rs = new List<ForeignKeyInfo>();
 
@@ -218,7 +219,7 @@ namespace DaoLiteMappingTool.Schemas
                 this.CheckIsInit();
 
                 TableInfo ti = new TableInfo(TableName);
-                dvColumns.RowFilter = "table_name = '" + TableName + "'";
+                dvColumns.RowFilter = "table_name = '" + TableName.Replace("'", "''") + "'";
 
                 foreach (DataRow dr in dvColumns.ToTable().Rows)
                 {

@@ -31,12 +31,13 @@ namespace DaoLiteMappingTool.Schemas
 
 		public Sqlite3Schema(string filePath)
 		{
+			SQLiteConnection conn = null;
 			try
 			{
 				this.filePath = filePath;
 				// The connection is opened once; tables, columns and views are copied into
 				// DataViews and later calls read only these copies.
-				SQLiteConnection conn = new SQLiteConnection("Data Source=" + filePath);
+				conn = new SQLiteConnection("Data Source=" + filePath);
 				conn.Open();
 				System.Data.DataTable dtTables = conn.GetSchema("Tables");
 				DataTable dtColumns = conn.GetSchema("Columns");
@@ -50,6 +51,7 @@ namespace DaoLiteMappingTool.Schemas
 			{
 				// On failure the DataViews stay null, so later calls throw inside their try,
 				// return null and record a new error.
+				if (conn != null) conn.Close();
 				lastError = ex.Message;
 			}
 		}

@@ -74,7 +74,7 @@ namespace DaoLiteMappingTool.Parse.CSharp
                 extendDef = " : " + extends;
             }
 
-            code.AppendLine("\tpublic class " + className + " " + extendDef);
+            code.AppendLine("\tpublic " + (isStaticClass ? "static " : "") + "class " + className + " " + extendDef);
             code.AppendLine("\t{");
 
             foreach (KeyValuePair<string, string> keyValue in this.Constes)
