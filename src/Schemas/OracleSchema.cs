@@ -127,7 +127,7 @@ namespace DaoLiteMappingTool.Schemas
                 {
                     //建立字段信息
                     field = new FieldInfo(dr["column_name"].ToString(), dr["data_type"].ToString(), dr["data_length"].ToString());
-                    // Hold DATA_PRECISION and DATA_SCALE, which GetCSharpType reads for NUMBER
+                    // Hold DATA_PRECISION and DATA_SCALE; GetCSharpType reads the scale for NUMBER
                     // columns. Each is "" when the column has none.
                     field.Precision = dr["dlength"].ToString();
                     field.Scale = dr["dscale"].ToString();
@@ -195,22 +195,16 @@ namespace DaoLiteMappingTool.Schemas
             if (SqlType.Contains("char"))
                 return "string";
 
-            // An empty or non-numeric length, precision or scale counts as 0. A nonzero scale
-            // gives double. Otherwise length decides: 22 gives int, 40 gives long.
+            // An empty or non-numeric length or scale counts as 0. A nonzero scale gives double.
+            // Otherwise length decides: 22 gives int, 40 gives long.
             if (SqlType.Contains("number"))
             {
-                int length=0,precision=0,scale=0;
+                int length=0,scale=0;
                 try
                 {
                     length = Convert.ToInt32(field.Length);
                 }
                 catch { length = 0; }
-
-                try
-                {
-                    precision = Convert.ToInt32(field.Precision);
-                }
-                catch { precision = 0; }
 
                 try
                 {
