@@ -57,7 +57,7 @@ namespace DaoLiteMappingTool
 			this.cbGenType.Name = "cbGenType";
 			this.cbGenType.Size = new System.Drawing.Size(155, 20);
 			this.cbGenType.TabIndex = 1;
-			this.cbGenType.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+			this.cbGenType.SelectedIndexChanged += new System.EventHandler(this.cbGenType_SelectedIndexChanged);
 			// 
 			// gbIncrement
 			// 

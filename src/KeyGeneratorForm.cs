@@ -76,7 +76,7 @@ namespace DaoLiteMappingTool
 
 			// Called by hand so the matching group box is shown even when SelectedIndex was set
 			// before the handler had any effect.
-			comboBox1_SelectedIndexChanged(this, new EventArgs());
+			cbGenType_SelectedIndexChanged(this, new EventArgs());
 		}
 
 		private TableInfo FindTableInfo(string tableName)
@@ -101,7 +101,7 @@ namespace DaoLiteMappingTool
 		{
 		}//KeyGeneratorForm.Load()
 
-		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		private void cbGenType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Both group boxes share one location, so both are hidden first and at most one is
 			// then shown.
