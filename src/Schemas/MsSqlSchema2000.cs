@@ -103,20 +103,20 @@ namespace DaoLiteMappingTool.Schemas
                 DataTable dt = new DataTable();
                 cn.Open();
                 adapter.Fill(dt);
-                DBConfigs.TableInfo TableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
+                DBConfigs.TableInfo tableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
                 foreach (DataRow row in dt.Rows)
                 {
                     DBConfigs.FieldInfo field = new DaoLiteMappingTool.DBConfigs.FieldInfo(row["name"].ToString(), row["typeName"].ToString(), row["max_length"].ToString());
                     // Only a count of exactly 1 marks a primary key. A count of zero or more than
                     // one puts the column in Fields.
                     if (Convert.ToInt32(row["is_primary"]) == 1)
-                        TableInfo.PrimaryKeys[row["name"].ToString()] = field;
+                        tableInfo.PrimaryKeys[row["name"].ToString()] = field;
                     else
-                        TableInfo.Fields[row["name"].ToString()] = field;
-                    if (!(row["fkTable"].ToString() == "") && !TableInfo.IsExistFK(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()))
-                        TableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()));
+                        tableInfo.Fields[row["name"].ToString()] = field;
+                    if (!(row["fkTable"].ToString() == "") && !tableInfo.IsExistFK(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()))
+                        tableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()));
                 }
-                return TableInfo;
+                return tableInfo;
             }
             catch (Exception exception)
             {

@@ -358,9 +358,9 @@ namespace DaoLiteMappingTool.Schemas
                 {
                     string fieldName = dr["name"].ToString();
                     string typeName = dr["typeName"].ToString();
-                    string lenght = dr["max_length"].ToString();
+                    string length = dr["max_length"].ToString();
 
-                    FieldInfo field = new FieldInfo(fieldName, typeName, lenght);
+                    FieldInfo field = new FieldInfo(fieldName, typeName, length);
 
                     ti.Fields[field.FieldName] = field;
                 }

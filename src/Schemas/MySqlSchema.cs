@@ -79,10 +79,10 @@ namespace DaoLiteMappingTool.Schemas
         private void GetTypeLength(ref string type, ref string length)
         {
             string trimtype = type.Trim();
-            int testIndex = trimtype.IndexOf('(');
-            if (testIndex <= 0) return;
-            type = trimtype.Substring(0, testIndex);
-            length = trimtype.Substring(testIndex + 1, trimtype.Length - (testIndex + 2));
+            int bracketIndex = trimtype.IndexOf('(');
+            if (bracketIndex <= 0) return;
+            type = trimtype.Substring(0, bracketIndex);
+            length = trimtype.Substring(bracketIndex + 1, trimtype.Length - (bracketIndex + 2));
         }
         public DBConfigs.TableInfo GetTableInfo(string TableName)
         {
@@ -109,7 +109,7 @@ namespace DaoLiteMappingTool.Schemas
                 MySQLCommand cmd = new MySQLCommand(sql, cn);
                 cn.Open();
                 reader = cmd.ExecuteReader();
-                DBConfigs.TableInfo TableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
+                DBConfigs.TableInfo tableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
                 while (reader.Read())
                 {
                     string fName = reader["COLUMN_NAME"].ToString();
@@ -119,15 +119,15 @@ namespace DaoLiteMappingTool.Schemas
                     // Columns whose COLUMN_KEY contains "PRI" go to PrimaryKeys, and all others go
                     // to Fields.
                     if (reader["COLUMN_KEY"].ToString().Contains("PRI"))
-                        TableInfo.PrimaryKeys[fName] = field;
+                        tableInfo.PrimaryKeys[fName] = field;
                     else
-                        TableInfo.Fields[fName] = field;
+                        tableInfo.Fields[fName] = field;
                     // An empty target_table means this row is not a reference, for example a
                     // primary-key constraint row.
-                    if (!(reader["target_table"].ToString() == "") && !TableInfo.IsExistFK(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()))
-                        TableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()));
+                    if (!(reader["target_table"].ToString() == "") && !tableInfo.IsExistFK(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()))
+                        tableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()));
                 }
-                return TableInfo;
+                return tableInfo;
             }
             catch (Exception exception)
             {

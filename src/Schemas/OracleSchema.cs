@@ -178,26 +178,26 @@ namespace DaoLiteMappingTool.Schemas
         {
             // Every test is a substring match on the lower-cased name, so a type caught by an
             // earlier test never reaches a later one.
-            string SqlType = field.Type.ToLower();
+            string sqlType = field.Type.ToLower();
 
-            if (SqlType.Contains("nvarchar2"))
+            if (sqlType.Contains("nvarchar2"))
                 return "string";
 
-            if (SqlType.Contains("varchar2"))
+            if (sqlType.Contains("varchar2"))
                 return "string";
 
-            if (SqlType.Contains("varchar"))
+            if (sqlType.Contains("varchar"))
                 return "string";
 
-            if (SqlType.Contains("nchar"))
+            if (sqlType.Contains("nchar"))
                 return "string";
 
-            if (SqlType.Contains("char"))
+            if (sqlType.Contains("char"))
                 return "string";
 
             // An empty or non-numeric length or scale counts as 0. A nonzero scale gives double.
             // Otherwise length decides: 22 gives int, 40 gives long.
-            if (SqlType.Contains("number"))
+            if (sqlType.Contains("number"))
             {
                 int length=0,scale=0;
                 try
@@ -218,17 +218,17 @@ namespace DaoLiteMappingTool.Schemas
                 return "long";
             }
 
-            if (SqlType.Contains("nclob"))
+            if (sqlType.Contains("nclob"))
                 return "string";
 
-            if (SqlType.Contains("clob"))
+            if (sqlType.Contains("clob"))
                 return "string";
 
             // LONG columns map to object, not string.
-            if (SqlType.Contains("long"))
+            if (sqlType.Contains("long"))
                 return "object";
 
-            if (SqlType.Contains("date"))
+            if (sqlType.Contains("date"))
                 return "DateTime";
 
             // Any type not matched above, such as blob or raw, falls back to object.
@@ -256,12 +256,12 @@ namespace DaoLiteMappingTool.Schemas
                 cn.Open();
                 da.Fill(dt);
 
-                List<string> tables = new List<string>();
+                List<string> views = new List<string>();
                 foreach (DataRow dr in dt.Rows)
                 {
-                    tables.Add(dr[0].ToString());
+                    views.Add(dr[0].ToString());
                 }
-                return tables.ToArray();
+                return views.ToArray();
             }
             catch (Exception err)
             {
@@ -336,12 +336,12 @@ namespace DaoLiteMappingTool.Schemas
                 cn.Open();
                 da.Fill(dt);
 
-                List<string> tables = new List<string>();
+                List<string> sequences = new List<string>();
                 foreach (DataRow dr in dt.Rows)
                 {
-                    tables.Add(dr[0].ToString());
+                    sequences.Add(dr[0].ToString());
                 }
-                return tables.ToArray();
+                return sequences.ToArray();
             }
             catch (Exception err)
             {

@@ -64,9 +64,9 @@ namespace DaoLiteMappingTool.Schemas
                 }
 
                 List<string> tables = new List<string>();
-                foreach (KeyValuePair<string, string> e in tableStrInfos)
+                foreach (KeyValuePair<string, string> pair in tableStrInfos)
                 {
-                    tables.Add(e.Key);
+                    tables.Add(pair.Key);
                 }
 
                 return tables.ToArray();
@@ -85,16 +85,16 @@ namespace DaoLiteMappingTool.Schemas
         void GetTypeLength(ref string type, ref string length)
         {
             string str = type.Trim();
-            int l = str.IndexOf('(');
+            int bracketIndex = str.IndexOf('(');
             // A type with no parenthesis, or one that starts with "(", keeps the type and length
             // it came in with.
-            if (l <= 0)
+            if (bracketIndex <= 0)
                 return;
-            type = str.Substring(0, l);
+            type = str.Substring(0, bracketIndex);
             // Drops the opening parenthesis and the last character, which is taken to be the
-            // closing one. For "varchar(50)" l is 7 and the length is Substring(8, 11 - 9), which
-            // gives "50".
-            length = str.Substring(l + 1, str.Length - (l + 2)); 
+            // closing one. For "varchar(50)" bracketIndex is 7 and the length is Substring(8,
+            // 11 - 9), which gives "50".
+            length = str.Substring(bracketIndex + 1, str.Length - (bracketIndex + 2)); 
         }
 
         public DaoLiteMappingTool.DBConfigs.TableInfo GetTableInfo(string TableName)
@@ -210,16 +210,16 @@ namespace DaoLiteMappingTool.Schemas
                 da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
                 tmpTable = new DataTable();
                 da.Fill(tmpTable);
-                List<string> Views = new List<string>();
+                List<string> views = new List<string>();
                 foreach (DataRow row in tmpTable.Rows)
                 {
-                    Views.Add(row["tbl_name"].ToString());
+                    views.Add(row["tbl_name"].ToString());
                 }
                 conn.Close();
 
 
 
-                return Views.ToArray();
+                return views.ToArray();
             }
             catch (Exception e)
             {
@@ -251,21 +251,21 @@ namespace DaoLiteMappingTool.Schemas
                 da.Fill(tmpTable);
 
                 DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(ViewName);
-                foreach (DataColumn e in tmpTable.Columns)
+                foreach (DataColumn column in tmpTable.Columns)
                 {
-                    string fieldName = e.ColumnName;
+                    string fieldName = column.ColumnName;
                     string fieldType = "";
                     // Column types come from the .NET types the adapter reports for the empty
                     // result. Anything not listed here becomes "varchar".
-                    if (e.DataType == typeof(int) || e.DataType == typeof(long))
+                    if (column.DataType == typeof(int) || column.DataType == typeof(long))
                         fieldType = "integer";
-                    else if (e.DataType == typeof(float) || e.DataType == typeof(double))
+                    else if (column.DataType == typeof(float) || column.DataType == typeof(double))
                         fieldType = "float";
-                    else if (e.DataType == typeof(decimal))
+                    else if (column.DataType == typeof(decimal))
                         fieldType = "numeric";
-                    else if (e.DataType == typeof(bool))
+                    else if (column.DataType == typeof(bool))
                         fieldType = "boolean";
-                    else if (e.DataType == typeof(DateTime))
+                    else if (column.DataType == typeof(DateTime))
                         fieldType = "datetime";
                     else
                         fieldType = "varchar";

@@ -60,7 +60,7 @@ namespace DaoLiteMappingTool.Schemas
 		{
 			try
 			{
-				List<string> proList = new List<string>();
+				List<string> tables = new List<string>();
 
 				// The filter keeps only rows whose type is 'table'; with a different value in
 				// Table_type the list comes back empty.
@@ -68,9 +68,9 @@ namespace DaoLiteMappingTool.Schemas
 
 				foreach (DataRow row in dvTables.ToTable().Rows)
 				{
-					proList.Add(row["Table_name"].ToString());
+					tables.Add(row["Table_name"].ToString());
 				}
-				return proList.ToArray();
+				return tables.ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -89,15 +89,15 @@ namespace DaoLiteMappingTool.Schemas
 				// RowFilter literal; a null name filters on "".
 				dvColumns.RowFilter = "Table_Name = '" + (TableName ?? "").Replace("'", "''") + "'";
 
-				string fieldName, typeName, prec;
+				string fieldName, typeName, length;
 				FieldInfo fi;
 
 				foreach (DataRow row in dvColumns.ToTable().Rows)
 				{
 					fieldName = row["Column_Name"].ToString();
 					typeName = row["Data_Type"].ToString();
-					prec = row["Character_Maximum_Length"].ToString();
-					fi = new FieldInfo(fieldName, typeName, prec);
+					length = row["Character_Maximum_Length"].ToString();
+					fi = new FieldInfo(fieldName, typeName, length);
 					// Numeric precision is set after construction because the constructor only
 					// takes the character length.
 					fi.Precision = row["Numeric_Precision"].ToString();
@@ -153,13 +153,13 @@ namespace DaoLiteMappingTool.Schemas
 		{
 			try
 			{
-				List<string> proList = new List<string>();
+				List<string> views = new List<string>();
 
 				foreach (DataRow row in dvViews.ToTable().Rows)
 				{
-					proList.Add(row["Table_name"].ToString());
+					views.Add(row["Table_name"].ToString());
 				}
-				return proList.ToArray();
+				return views.ToArray();
 			}
 			catch (Exception ex)
 			{
