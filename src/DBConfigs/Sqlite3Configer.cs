@@ -33,7 +33,7 @@ namespace DaoLiteMappingTool.DBConfigs
         /// <summary>
         /// 实现基类的创建schema
         /// </summary>
-        public override Schemas.ISchema CreateSchema()
+        public override ISchema CreateSchema()
         {
             // Each call creates a new schema on the current FilePath.
             return new Sqlite3Schema(filePath);

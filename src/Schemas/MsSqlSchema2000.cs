@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
+using DaoLiteMappingTool.DBConfigs;
 namespace DaoLiteMappingTool.Schemas
 {
     /// <summary>
@@ -65,7 +66,7 @@ namespace DaoLiteMappingTool.Schemas
                 cn.Close();
             }
         }
-        public DBConfigs.TableInfo GetTableInfo(string TableName)
+        public TableInfo GetTableInfo(string TableName)
         {
             SqlConnection cn = null;
             try
@@ -103,10 +104,10 @@ namespace DaoLiteMappingTool.Schemas
                 DataTable dt = new DataTable();
                 cn.Open();
                 adapter.Fill(dt);
-                DBConfigs.TableInfo tableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
+                TableInfo tableInfo = new TableInfo(TableName);
                 foreach (DataRow row in dt.Rows)
                 {
-                    DBConfigs.FieldInfo field = new DaoLiteMappingTool.DBConfigs.FieldInfo(row["name"].ToString(), row["typeName"].ToString(), row["max_length"].ToString());
+                    FieldInfo field = new FieldInfo(row["name"].ToString(), row["typeName"].ToString(), row["max_length"].ToString());
                     // Only a count of exactly 1 marks a primary key. A count of zero or more than
                     // one puts the column in Fields.
                     if (Convert.ToInt32(row["is_primary"]) == 1)
@@ -114,7 +115,7 @@ namespace DaoLiteMappingTool.Schemas
                     else
                         tableInfo.Fields[row["name"].ToString()] = field;
                     if (!(row["fkTable"].ToString() == "") && !tableInfo.IsExistFK(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()))
-                        tableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()));
+                        tableInfo.ForeignKeys.Add(new ForeignKeyInfo(row["name"].ToString(), row["fkTable"].ToString(), row["fkTargetKey"].ToString()));
                 }
                 return tableInfo;
             }
@@ -140,7 +141,7 @@ namespace DaoLiteMappingTool.Schemas
         /// <summary>
         /// Matches the lowercased type name exactly. Names not listed map to "object".
         /// </summary>
-        public string GetCSharpType(DBConfigs.FieldInfo field)
+        public string GetCSharpType(FieldInfo field)
         {
             string t = field.Type.ToLower();
             switch (t)
@@ -221,7 +222,7 @@ namespace DaoLiteMappingTool.Schemas
         /// Views share the table query because its sysobjects join accepts xtype 'v' as well as
         /// 'u'.
         /// </summary>
-        public DBConfigs.TableInfo GetViewInfo(string ViewName)
+        public TableInfo GetViewInfo(string ViewName)
         {
             return GetTableInfo(ViewName);
         }

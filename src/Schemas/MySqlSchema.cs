@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySQLDriverCS;
+using DaoLiteMappingTool.DBConfigs;
 namespace DaoLiteMappingTool.Schemas
 {
     [Serializable]
@@ -84,7 +85,7 @@ namespace DaoLiteMappingTool.Schemas
             type = trimtype.Substring(0, bracketIndex);
             length = trimtype.Substring(bracketIndex + 1, trimtype.Length - (bracketIndex + 2));
         }
-        public DBConfigs.TableInfo GetTableInfo(string TableName)
+        public TableInfo GetTableInfo(string TableName)
         {
             IDataReader reader = null;
             MySQLConnection cn = new MySQLConnection(cnstr);
@@ -109,13 +110,13 @@ namespace DaoLiteMappingTool.Schemas
                 MySQLCommand cmd = new MySQLCommand(sql, cn);
                 cn.Open();
                 reader = cmd.ExecuteReader();
-                DBConfigs.TableInfo tableInfo = new DaoLiteMappingTool.DBConfigs.TableInfo(TableName);
+                TableInfo tableInfo = new TableInfo(TableName);
                 while (reader.Read())
                 {
                     string fName = reader["COLUMN_NAME"].ToString();
                     string fType = reader["DATA_TYPE"].ToString();
                     string fLength = reader["length"].ToString();
-                    DBConfigs.FieldInfo field = new DaoLiteMappingTool.DBConfigs.FieldInfo(fName, fType, fLength);
+                    FieldInfo field = new FieldInfo(fName, fType, fLength);
                     // Columns whose COLUMN_KEY contains "PRI" go to PrimaryKeys, and all others go
                     // to Fields.
                     if (reader["COLUMN_KEY"].ToString().Contains("PRI"))
@@ -125,7 +126,7 @@ namespace DaoLiteMappingTool.Schemas
                     // An empty target_table means this row is not a reference, for example a
                     // primary-key constraint row.
                     if (!(reader["target_table"].ToString() == "") && !tableInfo.IsExistFK(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()))
-                        tableInfo.ForeignKeys.Add(new DaoLiteMappingTool.DBConfigs.ForeignKeyInfo(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()));
+                        tableInfo.ForeignKeys.Add(new ForeignKeyInfo(reader["COLUMN_NAME"].ToString(), reader["target_table"].ToString(), reader["target_key"].ToString()));
                 }
                 return tableInfo;
             }
@@ -153,7 +154,7 @@ namespace DaoLiteMappingTool.Schemas
         /// before "char". Otherwise "bigint" would map to int. Types that match nothing map to
         /// "object".
         /// </summary>
-        public string GetCSharpType(DBConfigs.FieldInfo field)
+        public string GetCSharpType(FieldInfo field)
         {
             string t = field.Type.ToLower();
             if (t.Contains("varchar"))
@@ -257,7 +258,7 @@ namespace DaoLiteMappingTool.Schemas
         /// <summary>
         /// Views use the same query because information_schema COLUMNS also lists view columns.
         /// </summary>
-        public DBConfigs.TableInfo GetViewInfo(string ViewName)
+        public TableInfo GetViewInfo(string ViewName)
         {
             return GetTableInfo(ViewName);
         }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
+using Finisar.SQLite;
+using DaoLiteMappingTool.DBConfigs;
 
 namespace DaoLiteMappingTool.Schemas
 {
@@ -30,7 +32,7 @@ namespace DaoLiteMappingTool.Schemas
 
         public string[] GetTables()
         {
-            Finisar.SQLite.SQLiteConnection conn = null;
+            SQLiteConnection conn = null;
             try
             {
                 // The table list and each table's definition are read once and cached. Later
@@ -41,16 +43,16 @@ namespace DaoLiteMappingTool.Schemas
                     tableStrInfos = new Dictionary<string, string>();
 
                     string sql;
-                    Finisar.SQLite.SQLiteCommand cmd;
-                    Finisar.SQLite.SQLiteDataAdapter da;
+                    SQLiteCommand cmd;
+                    SQLiteDataAdapter da;
                     DataTable tmpTable;
 
 
-                    conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                    conn = new SQLiteConnection("Data Source=" + filePath);
                     conn.Open();
                     sql = "select * from sqlite_master where type='table'";
-                    cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
-                    da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                    cmd = new SQLiteCommand(sql, conn);
+                    da = new SQLiteDataAdapter(cmd);
                     tmpTable = new DataTable();
                     da.Fill(tmpTable);
                     foreach (DataRow row in tmpTable.Rows)
@@ -97,7 +99,7 @@ namespace DaoLiteMappingTool.Schemas
             length = str.Substring(bracketIndex + 1, str.Length - (bracketIndex + 2)); 
         }
 
-        public DaoLiteMappingTool.DBConfigs.TableInfo GetTableInfo(string TableName)
+        public TableInfo GetTableInfo(string TableName)
         {
             try
             {
@@ -110,7 +112,7 @@ namespace DaoLiteMappingTool.Schemas
 
                 //正则表达式获取字段信息
                 string tableStr = tableStrInfos[TableName];
-                DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(TableName);
+                TableInfo tableInfo = new TableInfo(TableName);
 
                 // Only column definitions written as "[name] type NULL|NOT NULL [PRIMARY KEY]" and
                 // separated by spaces match. Any column written in another form does not
@@ -128,7 +130,7 @@ namespace DaoLiteMappingTool.Schemas
                     string fieldType = infos[1];
                     string fieldLen = "";
                     GetTypeLength(ref fieldType, ref fieldLen);
-                    DaoLiteMappingTool.DBConfigs.FieldInfo fieldInfo = new DBConfigs.FieldInfo(fieldName, fieldType, fieldLen);
+                    FieldInfo fieldInfo = new FieldInfo(fieldName, fieldType, fieldLen);
 
                     // The match always starts with "[", so PRIMARY KEY can never be at position 0
                     // and "> 0" is enough to detect it.
@@ -157,7 +159,7 @@ namespace DaoLiteMappingTool.Schemas
             return lastError;
         }
 
-        public string GetCSharpType(DBConfigs.FieldInfo field)
+        public string GetCSharpType(FieldInfo field)
         {
             // Lowercasing makes the match case-insensitive. Types not listed here, and types with
             // a length still attached, fall through to "object".
@@ -194,20 +196,20 @@ namespace DaoLiteMappingTool.Schemas
 
         public string[] GetViews()
         {
-            Finisar.SQLite.SQLiteConnection conn = null;
+            SQLiteConnection conn = null;
             try
             {
                 string sql;
-                Finisar.SQLite.SQLiteCommand cmd;
-                Finisar.SQLite.SQLiteDataAdapter da;
+                SQLiteCommand cmd;
+                SQLiteDataAdapter da;
                 DataTable tmpTable;
 
 
-                conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                conn = new SQLiteConnection("Data Source=" + filePath);
                 conn.Open();
                 sql = "select * from sqlite_master where type='view'";
-                cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
-                da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                cmd = new SQLiteCommand(sql, conn);
+                da = new SQLiteDataAdapter(cmd);
                 tmpTable = new DataTable();
                 da.Fill(tmpTable);
                 List<string> views = new List<string>();
@@ -229,28 +231,28 @@ namespace DaoLiteMappingTool.Schemas
             }
         }
 
-        public DaoLiteMappingTool.DBConfigs.TableInfo GetViewInfo(string ViewName)
+        public TableInfo GetViewInfo(string ViewName)
         {
-            Finisar.SQLite.SQLiteConnection conn = null;
+            SQLiteConnection conn = null;
             try
             {
                 string sql;
-                Finisar.SQLite.SQLiteCommand cmd;
-                Finisar.SQLite.SQLiteDataAdapter da;
+                SQLiteCommand cmd;
+                SQLiteDataAdapter da;
                 DataTable tmpTable;
 
 
-                conn = new Finisar.SQLite.SQLiteConnection("Data Source=" + filePath);
+                conn = new SQLiteConnection("Data Source=" + filePath);
                 conn.Open();
                 // Doubling quotes keeps the view name a single quoted identifier. "limit 0, 0"
                 // returns no rows, so only the column schema is filled in.
                 sql = "select * from \"" + ViewName.Replace("\"", "\"\"") + "\" limit 0, 0";
-                cmd = new Finisar.SQLite.SQLiteCommand(sql, conn);
-                da = new Finisar.SQLite.SQLiteDataAdapter(cmd);
+                cmd = new SQLiteCommand(sql, conn);
+                da = new SQLiteDataAdapter(cmd);
                 tmpTable = new DataTable();
                 da.Fill(tmpTable);
 
-                DaoLiteMappingTool.DBConfigs.TableInfo tableInfo = new DBConfigs.TableInfo(ViewName);
+                TableInfo tableInfo = new TableInfo(ViewName);
                 foreach (DataColumn column in tmpTable.Columns)
                 {
                     string fieldName = column.ColumnName;
@@ -269,7 +271,7 @@ namespace DaoLiteMappingTool.Schemas
                         fieldType = "datetime";
                     else
                         fieldType = "varchar";
-                    DaoLiteMappingTool.DBConfigs.FieldInfo fieldInfo = new DBConfigs.FieldInfo(fieldName, fieldType, "");
+                    FieldInfo fieldInfo = new FieldInfo(fieldName, fieldType, "");
                     tableInfo.Fields[fieldName] = fieldInfo;
 
                 }

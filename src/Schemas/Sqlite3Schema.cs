@@ -39,7 +39,7 @@ namespace DaoLiteMappingTool.Schemas
 				// DataViews and later calls read only these copies.
 				conn = new SQLiteConnection("Data Source=" + filePath);
 				conn.Open();
-				System.Data.DataTable dtTables = conn.GetSchema("Tables");
+				DataTable dtTables = conn.GetSchema("Tables");
 				DataTable dtColumns = conn.GetSchema("Columns");
 				DataTable dtViews = conn.GetSchema("Views");
 				dvTables = new DataView(dtTables);
