@@ -84,15 +84,15 @@ namespace DaoLiteMappingTool.DBConfigs
         /// Primary keys are looked up first, then ordinary fields; null when neither holds the
         /// name.
         /// </summary>
-        public FieldInfo GetField(string filedName)
+        public FieldInfo GetField(string fieldName)
         {
-            if (primaryKeys.ContainsKey(filedName))
+            if (primaryKeys.ContainsKey(fieldName))
             {
-                return primaryKeys[filedName];
+                return primaryKeys[fieldName];
             }
-            else if (fields.ContainsKey(filedName))
+            else if (fields.ContainsKey(fieldName))
             {
-                return fields[filedName];
+                return fields[fieldName];
             }
 
             return null;

@@ -161,11 +161,11 @@ namespace DaoLiteMappingTool.Schemas
             {
                 return "string";
             }
-            if (t.Contains("tinnyint"))
+            if (t.Contains("tinyint"))
             {
                 return "int";
             }
-            if (t.Contains("tinnytext"))
+            if (t.Contains("tinytext"))
             {
                 return "string";
             }

@@ -30,9 +30,9 @@ namespace DaoLiteMappingTool.Parse.CSharp
         /// <summary>
         /// 返回属性对象
         /// </summary>
-        public override Property AddProperty(string type,string fildName)
+        public override Property AddProperty(string type,string fieldName)
         {
-            CSharpProperty p = new CSharpProperty(fildName, type);
+            CSharpProperty p = new CSharpProperty(fieldName, type);
             this.propertys.Add(p);
             return p;
         }

@@ -69,7 +69,7 @@ namespace DaoLiteMappingTool.Parse.Common
         /// <summary>
         /// 返回属性对象
         /// </summary>
-        public virtual Property AddProperty(string type,string fildName)
+        public virtual Property AddProperty(string type,string fieldName)
         {
             throw new Exception("");
         }

@@ -23,9 +23,9 @@ namespace DaoLiteMappingTool.Parse.php
         /// <summary>
         /// 返回属性对象
         /// </summary>
-        public override Property AddProperty(string type, string fildName)
+        public override Property AddProperty(string type, string fieldName)
         {
-            PhpProperty p = new PhpProperty(fildName, type);
+            PhpProperty p = new PhpProperty(fieldName, type);
             this.propertys.Add(p);
             return p;
         }
