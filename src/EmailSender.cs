@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Net.Mail;
 using System.Net;
-using System.Net.Configuration;
 
 
 namespace DaoLiteMappingTool

@@ -20,7 +20,7 @@ namespace DaoLiteMappingTool
         {
             get
             {
-                return regeditKey["First name"]; ;
+                return regeditKey["First name"];
             }
             set
             {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Windows.Forms;
 using System.Data.OleDb;
 
-using System.Data.OracleClient;
 
 using DaoLiteMappingTool.DBConfigs;
 

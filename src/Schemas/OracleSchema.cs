@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OracleClient;
 using System.Data;
-using System.Windows.Forms;
 using DaoLiteMappingTool.DBConfigs;
 
 namespace DaoLiteMappingTool.Schemas
